@@ -29,7 +29,12 @@ public static class Layouts
     static GameObject New(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
     {
         GameObject made = new GameObject(name) { tag = tag };
-        if (parent != null) made.transform.parent = parent.transform;
+        if (parent != null)
+        {
+            made.transform.parent = parent.transform;
+            made.transform.position = parent.transform.position;
+            made.transform.eulerAngles = parent.transform.eulerAngles;
+        }
         made.SetActive(active);
         return made;
     }

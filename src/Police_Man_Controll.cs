@@ -146,6 +146,8 @@ public class Police_Man_Controll : MonoBehaviour {
 			} else {
 
 
+				isdeath = true;
+				agent.enabled = false;
 				GetComponent<Animator> ().Play ("death");
 				GetComponent<AudioSource> ().PlayOneShot (death);
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Vector3, Quaternion (kept as Euler angles) and Transform (world position, yaw and pitch; children keep their own positions).
+// Stand-in for the Unity engine's Vector3, Quaternion (kept as Euler angles) and Transform (position, yaw and pitch, children moving with their parent).
 using System;
 using System.Collections.Generic;
 
@@ -55,9 +55,26 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
         Transform parentTransform;
 
-        public Vector3 position { get; set; }
-        /// <summary>Pitch (x) and yaw (y) in degrees turn the axes; roll (z) is kept but turns nothing.</summary>
-        public Vector3 eulerAngles { get; set; }
+        Vector3 localPosition, localEulerAngles;
+
+        /// <summary>Where it is in the world: its offset along its parent's axes, from its parent.</summary>
+        public Vector3 position
+        {
+            get => parentTransform == null ? localPosition : parentTransform.position + parentTransform.Along(localPosition);
+            set
+            {
+                Vector3 offset = parentTransform == null ? value : value - parentTransform.position;
+                localPosition = parentTransform == null ? value : new Vector3(Vector3.Dot(offset, parentTransform.right), Vector3.Dot(offset, parentTransform.up), Vector3.Dot(offset, parentTransform.forward));
+            }
+        }
+
+        /// <summary>Pitch (x) and yaw (y) in degrees turn the axes, added to the parent's; roll (z) is kept but turns nothing.</summary>
+        public Vector3 eulerAngles
+        {
+            get => parentTransform == null ? localEulerAngles : parentTransform.eulerAngles + localEulerAngles;
+            set => localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles;
+        }
+
         public Quaternion rotation { get => Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); set => eulerAngles = value.eulerAngles; }
 
         float Pitch => eulerAngles.x * (float)Math.PI / 180;
@@ -71,9 +88,12 @@ namespace UnityEngine
             get => parentTransform;
             set
             {
+                Vector3 worldPosition = position, worldAngles = eulerAngles;
                 parentTransform?.children.Remove(this);
                 parentTransform = value;
                 value?.children.Add(this);
+                position = worldPosition;
+                eulerAngles = worldAngles;
             }
         }
 
@@ -92,10 +112,12 @@ namespace UnityEngine
             eulerAngles = new Vector3((pitch + 360) % 360, (yaw + 360) % 360, 0);
         }
 
+        Vector3 Along(Vector3 v) => right * v.x + up * v.y + forward * v.z;
+
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation)
         {
-            position += right * translation.x + up * translation.y + forward * translation.z;
+            position += Along(translation);
         }
     }
 }
