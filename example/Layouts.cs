@@ -151,6 +151,18 @@ public static class Layouts
         return prefab;
     }
 
+    /// <summary>The police car, with its path mover, agent, map marker, body and collider.</summary>
+    static GameObject PoliceCar(float x, float z)
+    {
+        GameObject policeCar = New("PoliceCar").At(x, z);
+        policeCar.AddComponent<SWS.splineMove>();
+        policeCar.AddComponent<NavMeshAgent>();
+        policeCar.AddComponent<MapMarker>();
+        policeCar.AddComponent<Rigidbody>();
+        policeCar.AddComponent<BoxCollider>();
+        return policeCar;
+    }
+
     static void Game_Play()
     {
         GameManager manager = New("GameManager").AddComponent<GameManager>();
@@ -249,12 +261,7 @@ public static class Layouts
         timer.basterdTxt = New("PoliceMessage", active: false);
         manager.carSnatcher = timerObject;
 
-        GameObject policeCar = New("PoliceCar").At(0, 50);
-        policeCar.AddComponent<SWS.splineMove>();
-        policeCar.AddComponent<NavMeshAgent>();
-        policeCar.AddComponent<MapMarker>();
-        policeCar.AddComponent<Rigidbody>();
-        policeCar.AddComponent<BoxCollider>();
+        GameObject policeCar = PoliceCar(0, 50);
         PoliceCar_Manager police = policeCar.AddComponent<PoliceCar_Manager>();
         police.target = player.transform;
         police.timer = timerObject;
@@ -323,12 +330,8 @@ public static class Layouts
             control.death = new AudioClip();
         }
 
-        GameObject policeCar = New("PoliceCar").At(0, -40);
-        policeCar.AddComponent<SWS.splineMove>().pathContainer = Path("PolicePath", (0, -40), (30, -40), (30, -70));
-        policeCar.AddComponent<NavMeshAgent>();
-        policeCar.AddComponent<MapMarker>();
-        policeCar.AddComponent<Rigidbody>();
-        policeCar.AddComponent<BoxCollider>();
+        GameObject policeCar = PoliceCar(0, -40);
+        policeCar.GetComponent<SWS.splineMove>().pathContainer = Path("PolicePath", (0, -40), (30, -40), (30, -70));
         PoliceCar_Manager2 police = policeCar.AddComponent<PoliceCar_Manager2>();
         police.target = car.transform;
         police.fadeScreen = Fade();
