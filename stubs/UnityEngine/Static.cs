@@ -10,8 +10,8 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1;
         internal static double now;
-        /// <summary>(host) Seconds of frames run, paused or not.</summary>
-        public static double unscaledTime;
+        /// <summary>Seconds of frames run, paused or not: the time each printed line is marked with.</summary>
+        internal static double unscaledTime;
     }
 
     public static class Random
