@@ -46,8 +46,6 @@ public static class Layouts
         return made;
     }
 
-    static T With<T>(this GameObject made) where T : Component, new() => made.AddComponent<T>();
-
     static Text Label(string name) => New(name).AddComponent<Text>();
 
     static Animator Fade() => New("FadeScreen").AddComponent<Animator>();
@@ -67,7 +65,9 @@ public static class Layouts
         manager.Gun_Mode = New("GunPanel", active: false);
         New("CarPanelClose", manager.Car_Mode).AddComponent<Mode_Panel_False>().mode_Panel = manager.Car_Mode;
         New("GunPanelClose", manager.Gun_Mode).AddComponent<Mode_Panel_False>().mode_Panel = manager.Gun_Mode;
-        New("Player", tag: "Player").With<Modes_Selection>().gameObject.AddComponent<BoxCollider>();
+        GameObject player = New("Player", tag: "Player");
+        player.AddComponent<Modes_Selection>();
+        player.AddComponent<BoxCollider>();
         New("CarZone", tag: "Car_Mode").AddComponent<BoxCollider>();
         New("GunZone", tag: "Gun_Mode").AddComponent<BoxCollider>();
     }
@@ -137,7 +137,9 @@ public static class Layouts
         shooter.bulletSpawn = New("PlayerGunPoint", player).transform;
         shooter.shoot_sound = new AudioClip();
         shooter.crosshair = crosshair;
-        New("MainCamera", tag: "MainCamera").With<Camera>().gameObject.AddComponent<ThirdPersonOrbitCamBasic>();
+        GameObject camera = New("MainCamera", tag: "MainCamera");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<ThirdPersonOrbitCamBasic>();
         return player;
     }
 
