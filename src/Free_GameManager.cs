@@ -94,6 +94,7 @@ public class Free_GameManager : MonoBehaviour
         // Start.
         PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") - 50);
         Time.timeScale = 0;
+        Disable_Ui();
         Game_Fail_Panel.SetActive(true);
         AdsManager.Instance.ShowAdmobSmallBannerTopLeft();
         AdsManager.Instance.ShowAdmobLargeBannerAtBottomLeft();

@@ -122,7 +122,7 @@ public class FreeRoamTests : Play
         Assert.Equal("death", State(hurt));
         Assert.False(On("FailPanel"));
         Run("wait 0.2");
-        Assert.True(On("FailPanel"));
+        Assert.True(On("FailPanel") && !On("KitUI"));
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(50, Saved("TotalCash"));
     }
