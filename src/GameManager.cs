@@ -197,7 +197,7 @@ public class GameManager : MonoBehaviour
         failePanel.SetActive(true);
         AdsManager.Instance.ShowAdmobSmallBannerTopLeft();
         AdsManager.Instance.ShowAdmobLargeBannerAtBottomLeft();
-        AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.Pause);
+        AdsManager.Instance.ShowLevelFailedAds();
     }
 
     public void Level_Win()
