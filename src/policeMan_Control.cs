@@ -6,6 +6,7 @@ public class policeMan_Control : MonoBehaviour {
 
     public GameObject pointArrow;
     public GameObject handleTrigger;
+    bool isdeath;
 	
 
 
@@ -18,8 +19,9 @@ public class policeMan_Control : MonoBehaviour {
     void OnCollisionEnter (Collision col)
     {
 
-        if (col.gameObject.tag == "Bullet")
+        if (col.gameObject.tag == "Bullet" && !isdeath)
         {
+            isdeath = true;
             GetComponent<Animator>().Play("death");
             
             StartCoroutine ("activePolice");
