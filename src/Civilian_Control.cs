@@ -26,8 +26,8 @@ public class Civilian_Control : MonoBehaviour {
     {
         if(col.gameObject.tag=="player_punch")
         {
-            // Two punches play the hit reaction; the third and later punches go to the death
-            // branch.
+            // Two punches play the hit reaction; the third goes to the death branch, later ones do
+            // nothing.
             if (hitCount < 2)
             {
                 hitCount++;
@@ -35,14 +35,12 @@ public class Civilian_Control : MonoBehaviour {
                 GetComponent<Animator>().Play("hit");
                 GetComponent<AudioSource>().PlayOneShot(punch);
             }
-            else
+            else if (hitCount == 2)
             {
-                
+                hitCount++;
                 GameManager.instance.TargetToCar();
                 GetComponent<Animator>().Play("death");
                 GetComponent<AudioSource>().PlayOneShot(punch);
-                // Further punches after death restart this coroutine, repeating the fade and
-                // police start.
                 StartCoroutine("BoxChange");
             }
         }

@@ -44,8 +44,7 @@ public class Civilian_Controll2 : MonoBehaviour
             GetComponent<SWS.splineMove>().Stop();
             GetComponent<Animator>().Play("idle");
         }
-            // Third punch and beyond kill; each extra punch after death schedules cash and removal
-            // again.
+            // The third punch kills; later punches do nothing.
             if (col.gameObject.tag == "player_punch")
             {
                 if (hitCount < 2)
@@ -54,8 +53,9 @@ public class Civilian_Controll2 : MonoBehaviour
                     GetComponent<Animator>().Play("hit");
                     GetComponent<AudioSource>().PlayOneShot(punch);
                 }
-                else
+                else if (hitCount == 2)
                 {
+                    hitCount++;
                     GetComponent<Animator>().Play("death");
                     GetComponent<AudioSource>().PlayOneShot(punch);
                     // Unparents the cash so it stays in the world after the civilian is disabled.

@@ -70,6 +70,8 @@ public class FreeRoamTests : Play
         Run("wait 0.2", "hit Player Civilian1Cash");
         Assert.True(Police_Man_Controll.isPoliceActive);
         Assert.InRange(Saved("TotalCash"), 120, 150);
+        if (killer == "Fist") Run("hit Civilian1 Fist", "wait 2.1");
+        Assert.False(On("Civilian1Cash"));
     }
 
     [Theory]
