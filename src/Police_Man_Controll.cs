@@ -95,7 +95,7 @@ public class Police_Man_Controll : MonoBehaviour {
     {
 
         GameObject clone = Instantiate(bulletPrefeb, bulletSpawn.position, bulletSpawn.rotation);
-        GameObject clone2 = Instantiate(bulletFx, bulletSpawn.position, bulletSpawn.rotation);
+        Instantiate(bulletFx, bulletSpawn.position, bulletSpawn.rotation);
         // Bullets get a 50 unit per second forward velocity; they are never destroyed here.
         clone.GetComponent<Rigidbody>().velocity = clone.transform.forward * 50;
         GetComponent<AudioSource>().PlayOneShot(shoot_sound);

@@ -64,7 +64,7 @@ public class ShootEnemy : MonoBehaviour
         // The bullet starts at the camera and follows its view, so it goes where the crosshair
         // points; the flash comes from the gun muzzle.
         GameObject clone = Instantiate(bulletPrefeb, Camera.main.transform.position, Camera.main.transform.rotation);
-        GameObject clone2 = Instantiate(bulletFx, bulletSpawn.position, bulletSpawn.rotation);
+        Instantiate(bulletFx, bulletSpawn.position, bulletSpawn.rotation);
         clone.GetComponent<Rigidbody>().velocity = clone.transform.forward * 50;
         GetComponent<AudioSource>().PlayOneShot(shoot_sound);
         
