@@ -67,7 +67,7 @@ public class Battel_Manager : MonoBehaviour {
                 GreenDot.SetActive(false);
                 Cross.SetActive(true);
             }
-            PlrCanShoot = false;;
+            PlrCanShoot = false;
         }
 
 

@@ -53,7 +53,8 @@ public class Car_Level_Selection : MonoBehaviour {
     {
         // Level 1 is always free to enter; any other needs at least 50 cash, which is checked but
         // not deducted here.
-        PlayerPrefs.SetInt("Level_No", lvl_No);if(lvl_No==1)
+        PlayerPrefs.SetInt("Level_No", lvl_No);
+        if(lvl_No==1)
         {
             Loading_Panel.SetActive(true);
             AdsManager.Instance.ShowGameLoadingAds();

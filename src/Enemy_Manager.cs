@@ -60,7 +60,7 @@ public class Enemy_Manager : MonoBehaviour {
         else
         {
             pistolHand.SetActive(false);
-            pistolSide. SetActive (true);
+            pistolSide.SetActive(true);
         }
 	}
 
